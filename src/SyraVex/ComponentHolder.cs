@@ -91,7 +91,6 @@ namespace SyraVex
                     if (control is LandingPageControl)
                     {
                         ((LandingPageControl)control).lastMailEntryId = "";
-                        ((LandingPageControl)control).loadpage();
                         control.Visible = true;
                     }
                     else
@@ -99,6 +98,8 @@ namespace SyraVex
                         control.Visible = false;
                     }
                 }
+                // After the loop, so that the view the selection calls for is not hidden again.
+                ((LandingPageControl)controlCollection[1]).loadpage();
             }
         }
 

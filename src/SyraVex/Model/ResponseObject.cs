@@ -50,3 +50,18 @@ namespace SyraVex.Model
         }
     }
 }
+
+namespace SyraVex.Model
+{
+    /// <summary>
+    /// A reply whose Data is one T; Success and Message default as in ResponseObject&lt;T1,T2&gt;.
+    /// </summary>
+    public class ResponseObject<T>
+    {
+        public bool Success { get; set; } = true;
+
+        public string Message { get; set; } = "";
+
+        public T Data { get; set; }
+    }
+}

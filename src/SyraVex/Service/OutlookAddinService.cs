@@ -55,22 +55,23 @@ namespace SyraVex.Service
                 AppLogger.LogInfo("Response: " + responseContent);
 
                 //Authentication Success
-                if (CheckToken(response.StatusCode) == Authorized)
+                int result = CheckToken(response.StatusCode);
+                if (result == Authorized)
                 {
 
                 }
 
                 //New Access Token Is Granted
-                else if (CheckToken(response.StatusCode) == NewAccessTokenGranted)
+                else if (result == NewAccessTokenGranted)
                 {
                     response = restclient.Execute(request);
                     responseContent = response.Content;
                 }
-                else if (CheckToken(response.StatusCode) == NginxError)
+                else if (result == NginxError)
                 {
 
                 }
-                else if (CheckToken(response.StatusCode) == SessionExpired)
+                else if (result == SessionExpired)
                 {
 
                 }
@@ -166,21 +167,22 @@ namespace SyraVex.Service
                 String responseContent = response.Content;
 
                 //Create Activity Passed
-                if (CheckToken(response.StatusCode) == Authorized)
+                int result = CheckToken(response.StatusCode);
+                if (result == Authorized)
                 {
 
                 }
                 //NEW Access TOKEN granted, store & retry the transaction.
-                else if (CheckToken(response.StatusCode) == NewAccessTokenGranted)
+                else if (result == NewAccessTokenGranted)
                 {
                     response = ExecuteRequest("addActivity", Method.POST, param.ToString());
                     responseContent = response.Content;
                 }
-                else if (CheckToken(response.StatusCode) == NginxError)
+                else if (result == NginxError)
                 {
 
                 }
-                else if (CheckToken(response.StatusCode) == SessionExpired)
+                else if (result == SessionExpired)
                 {
 
                 }
@@ -212,21 +214,22 @@ namespace SyraVex.Service
                 String responseContent = response.Content;
 
                 //Save Lead Passed
-                if (CheckToken(response.StatusCode) == Authorized)
+                int result = CheckToken(response.StatusCode);
+                if (result == Authorized)
                 {
 
                 }
                 //NEW Access TOKEN granted, store & retry the transaction.
-                else if (CheckToken(response.StatusCode) == NewAccessTokenGranted)
+                else if (result == NewAccessTokenGranted)
                 {
                     response = ExecuteRequest("savePlugInLead", Method.POST, param.ToString());
                     responseContent = response.Content;
                 }
-                else if (CheckToken(response.StatusCode) == NginxError)
+                else if (result == NginxError)
                 {
 
                 }
-                else if (CheckToken(response.StatusCode) == SessionExpired)
+                else if (result == SessionExpired)
                 {
 
                 }
@@ -258,21 +261,22 @@ namespace SyraVex.Service
                 String responseContent = response.Content;
 
                 //Save Contact Passed
-                if (CheckToken(response.StatusCode) == Authorized)
+                int result = CheckToken(response.StatusCode);
+                if (result == Authorized)
                 {
 
                 }
                 //NEW Access TOKEN granted, store & retry the transaction.
-                else if (CheckToken(response.StatusCode) == NewAccessTokenGranted)
+                else if (result == NewAccessTokenGranted)
                 {
                     response = ExecuteRequest("savePlugInContact", Method.POST, param.ToString());
                     responseContent = response.Content;
                 }
-                else if (CheckToken(response.StatusCode) == NginxError)
+                else if (result == NginxError)
                 {
 
                 }
-                else if (CheckToken(response.StatusCode) == SessionExpired)
+                else if (result == SessionExpired)
                 {
 
                 }
@@ -306,22 +310,23 @@ namespace SyraVex.Service
                 String responseContent = response.Content;
 
                 //GetAccountsList Passed
-                if (CheckToken(response.StatusCode) == Authorized)
+                int result = CheckToken(response.StatusCode);
+                if (result == Authorized)
                 {
 
                 }
                 //NEW Access TOKEN granted, store & retry the transaction.
-                else if (CheckToken(response.StatusCode) == NewAccessTokenGranted)
+                else if (result == NewAccessTokenGranted)
                 {
 
                     response = ExecuteRequest("getAccountListByUser", Method.POST, param.ToString());
                     responseContent = response.Content;
                 }
-                else if (CheckToken(response.StatusCode) == NginxError)
+                else if (result == NginxError)
                 {
 
                 }
-                else if (CheckToken(response.StatusCode) == SessionExpired)
+                else if (result == SessionExpired)
                 {
 
                 }
@@ -399,21 +404,22 @@ namespace SyraVex.Service
                 String responseContent = response.Content;
 
                 //Get Master Data Passed
-                if (CheckToken(response.StatusCode) == Authorized)
+                int result = CheckToken(response.StatusCode);
+                if (result == Authorized)
                 {
 
                 }
                 //NEW Access TOKEN granted, store & retry the transaction.
-                else if (CheckToken(response.StatusCode) == NewAccessTokenGranted)
+                else if (result == NewAccessTokenGranted)
                 {
                     response = ExecuteRequest("getMasterData", Method.GET, "");
                     responseContent = response.Content;
                 }
-                else if (CheckToken(response.StatusCode) == NginxError)
+                else if (result == NginxError)
                 {
 
                 }
-                else if (CheckToken(response.StatusCode) == SessionExpired)
+                else if (result == SessionExpired)
                 {
 
                 }

@@ -190,6 +190,7 @@ namespace SyraVex.UserControls
             this.logout.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.logout.TextImageRelation = System.Windows.Forms.TextImageRelation.TextBeforeImage;
             this.logout.UseVisualStyleBackColor = true;
+            this.logout.Click += new System.EventHandler(this.logout_Click);
             // 
             // LandingPageControl
             // 

@@ -40,6 +40,28 @@ namespace SyraVex.UserControls
 
         public string lastMailEntryId = "";
 
+        /// <summary>
+        /// Follows the active explorer's selection, attaching the handler once however often the
+        /// landing page is loaded, and shows the current selection.
+        /// </summary>
+        public void loadpage()
+        {
+            if (currentExplorer == null)
+            {
+                currentExplorer = Globals.ThisAddIn.Application.ActiveExplorer();
+                currentExplorer.SelectionChange += new ExplorerEvents_10_SelectionChangeEventHandler(CurrentExplorer_Event);
+            }
+            CurrentExplorer_Event();
+        }
+
+        public void removeHandler()
+        {
+            if (currentExplorer != null)
+            {
+                currentExplorer.SelectionChange -= new ExplorerEvents_10_SelectionChangeEventHandler(CurrentExplorer_Event);
+            }
+        }
+
         private void populateCommonProperties(MailItem selectedEmail)
         {
             // Builds the activity shared by every "add activity" click for this email; the click
@@ -500,6 +522,12 @@ namespace SyraVex.UserControls
 
             }
 
+            foreach (string emailId in remainingEmailIds)
+            {
+                expanders.Add(GetCollapsibleContainer2(emailId));
+                isAnyAccordionLoaded = true;
+            }
+
             // Also reached when the user has access to neither module, even if records came back.
             if (!isAnyAccordionLoaded)
             {
@@ -580,12 +608,14 @@ namespace SyraVex.UserControls
                         }
                         else
                         {
+                            lastMailEntryId = "";
                             componentHolder.HideAlert();
                             componentHolder.LoadNoEmail();
                         }
                     }
                     else if (currentExplorer.Selection.Count > 1 || currentExplorer.Selection.Count == 0)
                     {
+                        lastMailEntryId = "";
                         componentHolder.HideAlert();
                         componentHolder.LoadAlert();
                     }

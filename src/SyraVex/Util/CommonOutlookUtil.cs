@@ -241,7 +241,7 @@ namespace SyraVex.Util
              finally
              {
                  // Releases the Recipients COM wrapper whether or not the loop threw.
-                 if (email.Recipients != null)
+                 if (email.Recipients != null && System.Runtime.InteropServices.Marshal.IsComObject(email.Recipients))
                      System.Runtime.InteropServices.Marshal.ReleaseComObject(email.Recipients);
              }
          }
@@ -287,7 +287,7 @@ namespace SyraVex.Util
             { }
             finally
             {
-                if (email.Recipients != null)
+                if (email.Recipients != null && System.Runtime.InteropServices.Marshal.IsComObject(email.Recipients))
                     System.Runtime.InteropServices.Marshal.ReleaseComObject(email.Recipients);
             }
 

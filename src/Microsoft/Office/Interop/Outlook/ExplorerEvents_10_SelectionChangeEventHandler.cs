@@ -1,8 +1,0 @@
-namespace Microsoft.Office.Interop.Outlook
-{
-    using System.Diagnostics.CodeAnalysis;
-    using System.Runtime.InteropServices;
-
-    [TypeIdentifier("00062fff-0000-0000-c000-000000000046", "Microsoft.Office.Interop.Outlook.ExplorerEvents_10_SelectionChangeEventHandler")]
-    public delegate void ExplorerEvents_10_SelectionChangeEventHandler();
-}

@@ -1,0 +1,9 @@
+// Stand-in for Outlook's interop type of this name (no interop assembly here): only what the add-in calls.
+namespace Microsoft.Office.Interop.Outlook
+{
+    public enum OlDefaultFolders
+    {
+        olFolderOutbox = 4,
+        olFolderInbox = 6
+    }
+}

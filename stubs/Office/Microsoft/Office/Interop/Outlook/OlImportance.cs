@@ -1,0 +1,10 @@
+// Stand-in for Outlook's interop type of this name (no interop assembly here): only what the add-in calls.
+namespace Microsoft.Office.Interop.Outlook
+{
+    public enum OlImportance
+    {
+        olImportanceLow = 0,
+        olImportanceNormal = 1,
+        olImportanceHigh = 2
+    }
+}

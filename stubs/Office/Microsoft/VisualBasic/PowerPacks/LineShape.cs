@@ -1,0 +1,21 @@
+// Stand-in for Visual Basic PowerPacks' LineShape (PowerPacks isn't to be had here): a line from (X1, Y1) to (X2, Y2).
+using System.Drawing;
+
+namespace Microsoft.VisualBasic.PowerPacks
+{
+    public class LineShape : Shape
+    {
+        public int X1 { get; set; }
+        public int X2 { get; set; }
+        public int Y1 { get; set; }
+        public int Y2 { get; set; }
+
+        internal override void Draw(Graphics graphics)
+        {
+            using (Pen pen = new Pen(BorderColor))
+            {
+                graphics.DrawLine(pen, X1, Y1, X2, Y2);
+            }
+        }
+    }
+}
