@@ -19,7 +19,7 @@ namespace SyraVex.Tests
 {
     /// <summary>
     /// The add-in as the Outlook stand-in joins it: the CRM stand-in on a free local port, the sample
-    /// mailbox, and ThisAddIn started on a UI thread of its own, its pane docked into a window.
+    /// mailbox, and ThisAddIn started on the one UI thread, its pane docked into a window of its own.
     /// </summary>
     public sealed class AddInSession : IDisposable
     {
@@ -28,30 +28,45 @@ namespace SyraVex.Tests
         public ThisAddIn AddIn;
         public Ribbon Ribbon;
         private Form window;
-        private readonly Thread ui;
 
-        public AddInSession(string crmData = null)
+        /// <summary>
+        /// One UI thread for every session, as Outlook has one: each session's window lives on it.
+        /// </summary>
+        private static readonly Form Dispatcher = StartUiThread();
+
+        private static Form StartUiThread()
+        {
+            Form dispatcher = null;
+            var started = new ManualResetEventSlim();
+            var thread = new Thread(() =>
+            {
+                dispatcher = new Form();
+                IntPtr handle = dispatcher.Handle;
+                started.Set();
+                Application.Run();
+            }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            started.Wait();
+            return dispatcher;
+        }
+
+        public AddInSession()
         {
             int port = FreePort();
-            Crm = new CrmServer.Server(crmData ?? CrmServer.Server.DefaultDataFile, TimeSpan.FromMinutes(30));
+            Crm = new CrmServer.Server(CrmServer.Server.DefaultDataFile, TimeSpan.FromMinutes(30));
             Crm.Start(port);
             OutlookAddinService.basePath = "http://127.0.0.1:" + port + "/mobileApi/V3/";
             CommonObject.onLogout();
             Outlook = OutlookApplication.Load(Mails);
-            var started = new ManualResetEventSlim();
-            ui = new Thread(() =>
+            Ui(() =>
             {
                 window = new Form { Width = 900, Height = 700 };
-                IntPtr handle = window.Handle;
+                window.Show();
                 AddIn = new ThisAddIn(Outlook, new CustomTaskPaneCollection(window));
                 AddIn.OnStartup();
                 Ribbon = new Ribbon(AddIn.CreateRibbonExtensibilityObject());
-                started.Set();
-                Application.Run(window);
             });
-            ui.SetApartmentState(ApartmentState.STA);
-            ui.Start();
-            started.Wait();
         }
 
         /// <summary>The Outlook stand-in's sample mailbox.</summary>
@@ -68,12 +83,12 @@ namespace SyraVex.Tests
 
         public T Ui<T>(Func<T> call)
         {
-            return (T)window.Invoke(call);
+            return (T)Dispatcher.Invoke(call);
         }
 
         public void Ui(Action call)
         {
-            window.Invoke(call);
+            Dispatcher.Invoke(call);
         }
 
         public Panel BasePanel
@@ -149,7 +164,6 @@ namespace SyraVex.Tests
                 AddIn.OnShutdown();
                 window.Close();
             });
-            ui.Join();
             Crm.Stop();
         }
     }

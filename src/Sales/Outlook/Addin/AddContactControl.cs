@@ -53,13 +53,7 @@ namespace Sales.Outlook.Addin
 
         private void btnSave_Click(object sender, EventArgs e)
         {
-            string email = txtEmail.Text.Trim();
-            string mobile = txtMobile.Text.Trim();
-            string error = txtFirstName.Text.Trim() == "" ? "Please enter the first name"
-                : txtLastName.Text.Trim() == "" ? "Please enter the last name"
-                : !CommonOutlookUtil.ValidateEmail(email) ? "Please enter a valid e-mail"
-                : mobile != "" && !CommonOutlookUtil.ValidateMobileNumber(mobile) ? "Please enter a valid 10-digit mobile number"
-                : null;
+            string error = Check(txtFirstName, txtLastName, txtEmail, txtMobile);
             if (error != null)
             {
                 CommonOutlookUtil.DisplayMessage(lblMessage, error, true);
@@ -73,12 +67,34 @@ namespace Sales.Outlook.Addin
                 firstName = txtFirstName.Text.Trim(),
                 lastName = txtLastName.Text.Trim(),
                 accountId = account == null ? 0 : account.pickListValId,
-                mobile = mobile,
-                emailId = email
+                mobile = txtMobile.Text.Trim(),
+                emailId = txtEmail.Text.Trim()
             };
+            Send(lblMessage, () => new OutlookAddinService().SaveContact(contact), "contact");
+        }
+
+        /// <summary>
+        /// What is wrong with the names, e-mail or mobile number typed, or null; the mobile number
+        /// may be left out. AddLeadControl checks its form with it too.
+        /// </summary>
+        internal static string Check(TextBox firstName, TextBox lastName, TextBox email, TextBox mobile)
+        {
+            return firstName.Text.Trim() == "" ? "Please enter the first name"
+                : lastName.Text.Trim() == "" ? "Please enter the last name"
+                : !CommonOutlookUtil.ValidateEmail(email.Text.Trim()) ? "Please enter a valid e-mail"
+                : mobile.Text.Trim() != "" && !CommonOutlookUtil.ValidateMobileNumber(mobile.Text.Trim()) ? "Please enter a valid 10-digit mobile number"
+                : null;
+        }
+
+        /// <summary>
+        /// Saves the record: on success the landing page shows again with the reply's message,
+        /// otherwise the form shows why. AddLeadControl saves with it too.
+        /// </summary>
+        internal static void Send(Label lblMessage, Func<string> save, string record)
+        {
             try
             {
-                ResponseObject<object> response = CommonObject.GetObjectFromJSONString<ResponseObject<object>>(new OutlookAddinService().SaveContact(contact));
+                ResponseObject<object> response = CommonObject.GetObjectFromJSONString<ResponseObject<object>>(save());
                 if (response != null && response.Success)
                 {
                     ComponentHolder holder = new ComponentHolder();
@@ -92,7 +108,7 @@ namespace Sales.Outlook.Addin
             }
             catch (Exception ex)
             {
-                AppLogger.LogError("Error Occured while saving contact ", ex);
+                AppLogger.LogError("Error Occured while saving " + record + " ", ex);
                 CommonOutlookUtil.DisplayMessage(lblMessage, NoServer, true);
             }
         }

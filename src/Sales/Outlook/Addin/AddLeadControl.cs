@@ -14,8 +14,6 @@ namespace Sales.Outlook.Addin
     /// </summary>
     public partial class AddLeadControl : UserControl
     {
-        const string NoServer = "The server could not be reached, please try again";
-
         public AddLeadControl()
         {
             InitializeComponent();
@@ -49,13 +47,7 @@ namespace Sales.Outlook.Addin
 
         private void btnSave_Click(object sender, EventArgs e)
         {
-            string email = txtEmail.Text.Trim();
-            string mobile = txtMobile.Text.Trim();
-            string error = txtFirstName.Text.Trim() == "" ? "Please enter the first name"
-                : txtLastName.Text.Trim() == "" ? "Please enter the last name"
-                : !CommonOutlookUtil.ValidateEmail(email) ? "Please enter a valid e-mail"
-                : mobile != "" && !CommonOutlookUtil.ValidateMobileNumber(mobile) ? "Please enter a valid 10-digit mobile number"
-                : null;
+            string error = AddContactControl.Check(txtFirstName, txtLastName, txtEmail, txtMobile);
             if (error != null)
             {
                 CommonOutlookUtil.DisplayMessage(lblMessage, error, true);
@@ -69,28 +61,10 @@ namespace Sales.Outlook.Addin
                 lastName = txtLastName.Text.Trim(),
                 company = txtCompany.Text.Trim(),
                 leadStatus = cmbLeadStatus.SelectedItem == null ? 0 : ((KeyValuePair<string, int>)cmbLeadStatus.SelectedItem).Value,
-                mobile = mobile,
-                emailId = email
+                mobile = txtMobile.Text.Trim(),
+                emailId = txtEmail.Text.Trim()
             };
-            try
-            {
-                ResponseObject<object> response = CommonObject.GetObjectFromJSONString<ResponseObject<object>>(new OutlookAddinService().SaveLead(lead));
-                if (response != null && response.Success)
-                {
-                    ComponentHolder holder = new ComponentHolder();
-                    holder.doNotify(response.Message, CommonObject.Info);
-                    holder.LoadLandingPage();
-                }
-                else
-                {
-                    CommonOutlookUtil.DisplayMessage(lblMessage, response == null ? NoServer : response.Message, true);
-                }
-            }
-            catch (Exception ex)
-            {
-                AppLogger.LogError("Error Occured while saving lead ", ex);
-                CommonOutlookUtil.DisplayMessage(lblMessage, NoServer, true);
-            }
+            AddContactControl.Send(lblMessage, () => new OutlookAddinService().SaveLead(lead), "lead");
         }
 
         private void btnCancel_Click(object sender, EventArgs e)

@@ -1,15 +1,12 @@
-using System.Windows.Forms;
-
 namespace Sales.Outlook.Addin
 {
     /// <summary>
     /// The view shown when the selected item is not an e-mail, or its search finds nothing.
     /// </summary>
-    public partial class NoEmailFoundControl : UserControl
+    public class NoEmailFoundControl : MessageView
     {
-        public NoEmailFoundControl()
+        public NoEmailFoundControl() : base("No contacts or leads were found for this e-mail.")
         {
-            InitializeComponent();
         }
     }
 }

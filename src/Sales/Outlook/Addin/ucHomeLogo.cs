@@ -1,15 +1,12 @@
-using System.Windows.Forms;
-
 namespace Sales.Outlook.Addin
 {
     /// <summary>
     /// The view shown while no single e-mail is selected.
     /// </summary>
-    public partial class ucHomeLogo : UserControl
+    public class ucHomeLogo : MessageView
     {
-        public ucHomeLogo()
+        public ucHomeLogo() : base("Select one e-mail to see the contacts and leads of its sender and recipients.")
         {
-            InitializeComponent();
         }
     }
 }

@@ -1,6 +1,6 @@
 namespace Sales.Outlook.Addin
 {
-    partial class NoEmailFoundControl
+    partial class MessageView
     {
         private System.ComponentModel.IContainer components = null;
 
@@ -48,17 +48,16 @@ namespace Sales.Outlook.Addin
             this.lblText.Name = "lblText";
             this.lblText.Size = new System.Drawing.Size(280, 60);
             this.lblText.TabIndex = 1;
-            this.lblText.Text = "No contacts or leads were found for this e-mail.";
             this.lblText.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
-            // NoEmailFoundControl
+            // MessageView
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.White;
             this.Controls.Add(this.lblText);
             this.Controls.Add(this.headerPanel);
-            this.Name = "NoEmailFoundControl";
+            this.Name = "MessageView";
             this.Size = new System.Drawing.Size(300, 560);
             this.headerPanel.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
