@@ -63,15 +63,21 @@ namespace SyraVex.Tests
             using (var session = new AddInSession())
             {
                 session.LogIn();
+                Assert.IsType<ucHomeLogo>(session.View);
                 session.Select(1);
                 Assert.Equal(new[] { "Lead: Mia Costa", "Contact: Sara Lind", "Contact: Tom Reed", "Lead: Jon Park", "anna.berg@syravex.example" }, Headers(session));
                 // Tom Reed is shared with sharingPermission 0: no add-activity icon.
                 Assert.Equal(new[] { true, true, false, true }, session.Ui(() => session.Expanders.Take(4).Select(e => e.rightPictureBox.Visible).ToArray()));
 
-                session.Select(0, 1);
-                Assert.IsType<ucHomeLogo>(session.View);
+                // The same e-mail selected again after another item lists its records again.
                 session.Select(5);
                 Assert.IsType<NoEmailFoundControl>(session.View);
+                session.Select(1);
+                Assert.IsType<LandingPageControl>(session.View);
+                session.Select(0, 1);
+                Assert.IsType<ucHomeLogo>(session.View);
+                session.Select(1);
+                Assert.IsType<LandingPageControl>(session.View);
             }
         }
 
@@ -164,6 +170,8 @@ namespace SyraVex.Tests
                 Assert.Null(CommonObject.UserId);
                 Assert.Null(CommonObject.PriorityMasterData);
                 Assert.Equal(1, session.AddIn.CustomTaskPanes.Count);
+                session.Select(1);
+                Assert.IsType<LoginControl>(session.View);
                 CommonObject.RefreshToken = refreshToken;
                 CommonObject.DSMID = "dsm-101";
                 Assert.Contains("\"statusCode\":401", new Service.OutlookAddinService().RefreshToken());
