@@ -60,6 +60,11 @@ namespace SyraVex.Util
         /// </summary>
         public static T GetObjectFromJSONString<T>(string json) where T : class
         {
+            if (string.IsNullOrEmpty(json))
+            {
+                AppLogger.LogError("Empty response", null);
+                return null;
+            }
             try
             {
                 return new System.Web.Script.Serialization.JavaScriptSerializer().Deserialize<T>(json);
@@ -81,15 +86,15 @@ namespace SyraVex.Util
 
         public static Image ResizeImage(Image image, PictureBox pictureBox, bool keepProportions)
         {
-            int width = pictureBox.Width;
-            int height = pictureBox.Height;
+            double width = pictureBox.Width;
+            double height = pictureBox.Height;
             if (keepProportions)
             {
-                double ratio = Math.Min((double)width / image.Width, (double)height / image.Height);
-                width = Math.Max(1, (int)(image.Width * ratio));
-                height = Math.Max(1, (int)(image.Height * ratio));
+                double ratio = Math.Min(width / image.Width, height / image.Height);
+                width = image.Width * ratio;
+                height = image.Height * ratio;
             }
-            return new Bitmap(image, width, height);
+            return new Bitmap(image, Math.Max(1, (int)width), Math.Max(1, (int)height));
         }
     }
 }
