@@ -44,9 +44,9 @@ namespace Sales.Outlook.Addin
             // lblText
             // 
             this.lblText.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblText.Location = new System.Drawing.Point(10, 60);
+            this.lblText.Location = new System.Drawing.Point(20, 60);
             this.lblText.Name = "lblText";
-            this.lblText.Size = new System.Drawing.Size(280, 60);
+            this.lblText.Size = new System.Drawing.Size(240, 60);
             this.lblText.TabIndex = 1;
             this.lblText.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
