@@ -302,13 +302,6 @@ namespace CrmServer
             return Data.activities.Any(a => a.moduleName == module && a.moduleId == id && a.emailUniqueID == emailUniqueID);
         }
 
-        object[] Activities(string module, long id)
-        {
-            return Data.activities.Where(a => a.moduleName == module && a.moduleId == id)
-                .Select(a => (object)new { activityID = F("activityID", a.id), subject = F("subject", Text(a.subject)), otherSubject = F("otherSubject", a.otherSubject), completedDate = F("completedDate", a.completedDate) })
-                .ToArray();
-        }
-
         object Search(Store.User u, SearchReq r)
         {
             var p = r.searchParam ?? new SearchParam();
@@ -344,7 +337,6 @@ namespace CrmServer
                         accountId = F("accountId", acc == null ? "" : acc.id.ToString()), accountName = F("accountName", acc == null ? "" : acc.name),
                         contactOwner = F("contactOwner", UserName(c.ownerId)), createdDate = F("createdDate", c.createdDate)
                     },
-                    activityList = Activities("Contact", c.id),
                     opportunityList = opps,
                     sharingPermission = perm,
                     activityExistForContact = Logged("Contact", c.id, mail),
@@ -367,7 +359,6 @@ namespace CrmServer
                         company = F("company", l.company), leadStatus = F("leadStatus", Text(l.leadStatus)),
                         leadOwner = F("leadOwner", UserName(l.ownerId)), createdDate = F("createdDate", l.createdDate)
                     },
-                    activityList = Activities("Lead", l.id),
                     opportunityList = new object[0],
                     sharingPermission = perm,
                     activityExistForLead = Logged("Lead", l.id, mail),

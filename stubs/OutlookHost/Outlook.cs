@@ -31,7 +31,6 @@ namespace OutlookHost
                 o.Application = app;
                 o.Parent = app.session.Folders[Str(item, "folder")];
                 o.EntryID = Str(item, "entryId");
-                o.MessageClass = Str(item, "messageClass");
                 o.Subject = Str(item, "subject");
                 o.ReceivedTime = DateTime.Parse(Str(item, "received"), CultureInfo.InvariantCulture);
                 app.explorer.Items.Add(o);
@@ -137,8 +136,6 @@ namespace OutlookHost
 
         public string EntryID { get; internal set; }
 
-        public string MessageClass { get; internal set; }
-
         public string Subject { get; internal set; }
 
         public DateTime ReceivedTime { get; internal set; }
@@ -178,8 +175,6 @@ namespace OutlookHost
         public string To { get { return Names(OlMailRecipientType.olTo); } }
 
         public string CC { get { return Names(OlMailRecipientType.olCC); } }
-
-        public string BCC { get { return Names(OlMailRecipientType.olBCC); } }
 
         public OlImportance Importance { get; }
 
