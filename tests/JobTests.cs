@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -196,6 +197,41 @@ namespace SyraVex.Tests
                 var login = Assert.IsType<LoginControl>(session.View);
                 Assert.Equal("Session has expired and must log in again", session.Ui(() => login.lblMessage.Text));
                 Assert.Equal("", CommonObject.DSMID);
+            }
+        }
+
+        [Fact]
+        public void EnableDisableCollapsesAndRestoresThePane()
+        {
+            using (var session = new AddInSession())
+            {
+                session.LogIn();
+                session.Select(0);
+                LandingPageControl landing = session.Landing;
+                var holder = new ComponentHolder();
+                Func<object[]> pane = () => new object[] { session.AddIn.CustomTaskPanes[0].Width, landing.toggleAddIn.Text, landing.accordion.Enabled, landing.accordion.Visible, landing.logout.Visible };
+                session.Ui(() => holder.EnableDisable());
+                Assert.Equal(new object[] { 10, "<<", false, false, false }, session.Ui(pane));
+                session.Ui(() => holder.EnableDisable());
+                Assert.Equal(new object[] { 300, ">>", true, true, true }, session.Ui(pane));
+            }
+        }
+
+        [Fact]
+        public void TheRibbonsSyncSearchesTheSelectedEmailAgain()
+        {
+            using (var session = new AddInSession())
+            {
+                session.LogIn();
+                session.Select(2);
+                Assert.Equal(new[] { "new.contact@freshmail.example", "anna.berg@syravex.example", "another.person@freshmail.example" }, Headers(session));
+                lock (session.Crm.Data)
+                {
+                    session.Crm.Data.leads.Add(new CrmServer.Store.Person { id = 399, ownerId = 101, firstName = "Another", lastName = "Person", emailId = "another.person@freshmail.example" });
+                }
+                session.Ui(() => session.Ribbon.Click("SyncBtn"));
+                session.WaitForSearch();
+                Assert.Equal(new[] { "Lead: Another Person", "new.contact@freshmail.example", "anna.berg@syravex.example" }, Headers(session));
             }
         }
 
