@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using ExpanderApp;
@@ -79,6 +80,10 @@ namespace SyraVex.Tests
                 Assert.IsType<ucHomeLogo>(session.View);
                 session.Select(1);
                 Assert.IsType<LandingPageControl>(session.View);
+                // Selected again straight away, it shows the same records.
+                session.Select(1);
+                Assert.Equal("", session.Message);
+                Assert.True(session.Ui(() => session.Landing.accordion.Visible));
             }
         }
 
@@ -110,6 +115,29 @@ namespace SyraVex.Tests
                 details = session.Ui(() => (ucEmailSync)session.Expanders[0].Content);
                 Assert.False(session.Ui(() => session.Expanders[0].rightPictureBox.Enabled || details.addAccountAsActivityIcon.Enabled || Find<ucOpportunity>(details).pctAddOpportunityActivity.Enabled || session.Expanders[2].rightPictureBox.Enabled));
                 Assert.True(session.Ui(() => session.Expanders[1].rightPictureBox.Enabled));
+
+                // A file that an earlier failed save left in the attachment folder goes with no other e-mail.
+                Directory.CreateDirectory(@"C:\OutlookFileTemp\");
+                File.WriteAllText(Path.Combine(@"C:\OutlookFileTemp\", "left-over.txt"), "old");
+                session.Select(4);
+                session.Click(session.Expanders[0].rightPictureBox);
+                Assert.Equal("00000000A5E1C0DE0000000000000005", session.Crm.Data.activities.Last().emailUniqueID);
+                Assert.DoesNotContain(session.Crm.Data.activities.Last().emailAttachmentMap.Keys, k => k.Contains("left-over"));
+            }
+        }
+
+        [Fact]
+        public void AFailedSearchRunsAgainWhenTheEmailIsSelectedAgain()
+        {
+            using (var session = new AddInSession())
+            using (var server = new ScriptedServer(op => Tuple.Create(502, "<html>502 Bad Gateway</html>")))
+            {
+                session.LogIn();
+                Service.OutlookAddinService.basePath = server.BaseUrl;
+                session.Select(0);
+                Assert.Equal("Please click on email again", session.Message);
+                session.Select(0);
+                Assert.Equal(new[] { "searchEmailIds", "searchEmailIds" }, server.Operations);
             }
         }
 

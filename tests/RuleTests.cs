@@ -23,8 +23,8 @@ namespace SyraVex.Tests
         [Fact]
         public void AddressesAreResolvedByEntryTypeAndListedOnce()
         {
-            // Exchange sender, SMTP recipient, Outlook contact ("/cn=" form) and distribution list.
-            Assert.Equal("\"paul.meier@contoso.example\",\"anna.berg@syravex.example\",\"sara.lind@fabrikam.example\",\"sales-team@syravex.example\"", CommonOutlookUtil.GetTOCCFromEmail(Mail(3)));
+            // Exchange sender, SMTP recipient, Outlook contacts ("/cn=" and SMTP form) and distribution list.
+            Assert.Equal("\"paul.meier@contoso.example\",\"anna.berg@syravex.example\",\"sara.lind@fabrikam.example\",\"tom.reed@fabrikam.example\",\"sales-team@syravex.example\"", CommonOutlookUtil.GetTOCCFromEmail(Mail(3)));
 
             OutlookMail mail = Mail(0);
             mail.Recipients.Items.Add(new OutlookRecipient { Type = 2, AddressEntry = mail.Sender });
@@ -54,6 +54,7 @@ namespace SyraVex.Tests
             Assert.False(CommonOutlookUtil.ValidateMobileNumber("0123456789"));
             Assert.False(CommonOutlookUtil.ValidateMobileNumber("987654321"));
             Assert.False(CommonOutlookUtil.ValidateMobileNumber("x876543210"));
+            Assert.False(CommonOutlookUtil.ValidateMobileNumber("98765abcde"));
         }
 
         [Fact]
@@ -99,6 +100,15 @@ namespace SyraVex.Tests
                 Assert.Contains("Unknown access token", new OutlookAddinService().GetMasterData());
                 Assert.Equal(new[] { "getMasterData", "refreshToken" }, server.Operations);
                 Assert.Equal("dsm-101", CommonObject.DSMID);
+                // Every other call checks the token once too: one refresh, not one for each branch.
+                var service = new OutlookAddinService();
+                foreach (Action call in new Action[] { () => service.AuthenticateUser("anna.berg@syravex.example", "anna-pass-1"), () => service.AddActivity(new Model.Activity { startDate = "" }), () => service.SaveLead(new Model.Lead()), () => service.SaveContact(new Model.Contact()), () => service.GetAccountListByUser() })
+                {
+                    server.Operations.Clear();
+                    call();
+                    Assert.Equal("refreshToken", server.Operations.Last());
+                    Assert.Equal(2, server.Operations.Count);
+                }
 
                 // Without a session there is nothing to refresh: it logs out at once.
                 CommonObject.DSMID = "";

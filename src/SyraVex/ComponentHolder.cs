@@ -319,9 +319,6 @@ namespace SyraVex
         /// <param name="message"></param>
         public void LoadLoginPage(string message)
         {
-            // The BaseContainer is built before the thread check, so a marshalled call builds a
-            // second one on the form's thread.
-            BaseContainer baseControl = new BaseContainer(message);
             if (Globals.ThisAddIn.form.InvokeRequired)
             {
                 SetOnSelectCallback d = new SetOnSelectCallback(LoadLoginPage);
@@ -331,6 +328,7 @@ namespace SyraVex
             {
                 // Adds a new pane and does not reuse an existing one. Callers remove the old panes
                 // first, because the other methods read pane 0.
+                BaseContainer baseControl = new BaseContainer(message);
                 Microsoft.Office.Tools.CustomTaskPane taskpane = Globals.ThisAddIn.CustomTaskPanes.Add(baseControl, "LanriRa Add-In");
                 taskpane.Visible = true;
                 taskpane.Width = 320;

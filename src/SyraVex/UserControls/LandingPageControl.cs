@@ -143,6 +143,8 @@ namespace SyraVex.UserControls
                 {
                     accordion.Visible = false;
                     loader.panel1.Visible = true;
+                    // Removed first, so each selection leaves one handler and a click one search.
+                    loader.pictureBox2.Click -= new EventHandler(pictureBox2_Click);
                     loader.pictureBox2.Click += new EventHandler(pictureBox2_Click);
                 }
                 else
@@ -181,9 +183,10 @@ namespace SyraVex.UserControls
                 try
                 {
                     // These response texts mark a failed search; the user is asked to select the
-                    // email again.
+                    // email again, which searches it anew.
                     if (resp.IndexOf("Gateway") != -1 || resp == "SomeError")
                     {
+                        lastMailEntryId = "";
                         loader.Visible = false;
                         componentHolder.doNotify("Please click on email again", CommonObject.Error);
 
@@ -323,9 +326,9 @@ namespace SyraVex.UserControls
 
         private Activity objActivity;
         /// <summary>
-        /// Saves each attachment to a temporary folder, reads the files back as bytes keyed by file
-        /// name, then deletes the folder. On any exception the error is logged and the map built so
-        /// far is returned, possibly empty.
+        /// Saves each attachment to a temporary folder, emptied first of what an earlier failed run
+        /// left, reads the files back as bytes keyed by file name, then deletes the folder. On any
+        /// exception the error is logged and the map built so far is returned, possibly empty.
         /// </summary>
         private Dictionary<string, byte[]> saveAttachments(MailItem selectedEmail)
         {
@@ -335,10 +338,11 @@ namespace SyraVex.UserControls
                 if (selectedEmail.Attachments.Count > 0)
                 {
                     string tempFolderpath = @"C:\OutlookFileTemp\";
-                    if (!Directory.Exists(tempFolderpath))
+                    if (Directory.Exists(tempFolderpath))
                     {
-                        Directory.CreateDirectory(tempFolderpath);
+                        Directory.Delete(tempFolderpath, true);
                     }
+                    Directory.CreateDirectory(tempFolderpath);
                     // Outlook collections are 1-based, hence 1..Count inclusive.
                     for (int i = 1; i <= selectedEmail.Attachments.Count; i++)
                     {
@@ -582,9 +586,12 @@ namespace SyraVex.UserControls
                         {
                             OutlookAddinService service = new OutlookAddinService();
                             MailItem selectedEmail = selectedObject as MailItem;
-                            // Re-selecting the email already processed starts no new search.
+                            // Re-selecting the email already processed starts no new search and
+                            // shows its records again.
                             if (lastMailEntryId == selectedEmail.EntryID)
                             {
+                                accordion.Visible = true;
+                                componentHolder.doNotify("", CommonObject.Info);
                                 return;
                             }
                             lastMailEntryId = selectedEmail.EntryID;
@@ -598,11 +605,15 @@ namespace SyraVex.UserControls
                             populateCommonProperties(selectedEmail);
                             CommonObject.SelectedOutlookItem = selectedEmail;
                             string emailsToSearch = CommonOutlookUtil.GetTOCCFromEmail(selectedEmail);
-                            // With no addresses to search, no request is sent and onDone is never
-                            // called.
+                            // With no addresses to search, no request is sent and no record is
+                            // found.
                             if (emailsToSearch != "")
                             {
                                 service.SearchEmailIds(emailsToSearch,selectedEmail.EntryID,onDone);
+                            }
+                            else
+                            {
+                                componentHolder.LoadNoEmail();
                             }
 
                         }
@@ -628,6 +639,9 @@ namespace SyraVex.UserControls
             }
             catch (Exception e)
             {
+                lastMailEntryId = "";
+                loader.Visible = false;
+                componentHolder.doNotify("Error Occured while reading the selected email", CommonObject.Error);
                 AppLogger.LogError("Error Occured On Outlook Selection Event ", e);
             }
         }

@@ -17,7 +17,14 @@ namespace SyraVex.Util
         }
         public static void LogError(string message, Exception ex)
         {
-            WriteFile("Error", message, ex);
+            // A log that can't be written must not raise an error in the caller's error handling.
+            try
+            {
+                WriteFile("Error", message, ex);
+            }
+            catch (Exception)
+            {
+            }
         }
 
         private static void WriteFile(string logLevel, string message, Exception ex)

@@ -69,7 +69,7 @@ namespace SyraVex.Util
          public static string GetSelectedMailParentFolder(Microsoft.Office.Interop.Outlook.MailItem selObject)
         {
             String sameDSM = "";
-            Microsoft.Office.Interop.Outlook.Application app = selObject.Application;
+            Microsoft.Office.Interop.Outlook.Application app = selObject != null ? selObject.Application : Globals.ThisAddIn.Application;
             if (selObject != null)
             {
                 Microsoft.Office.Interop.Outlook.MailItem mail = (selObject as Microsoft.Office.Interop.Outlook.MailItem);
@@ -166,9 +166,9 @@ namespace SyraVex.Util
              if (address.AddressEntryUserType == Microsoft.Office.Interop.Outlook.OlAddressEntryUserType.olOutlookContactAddressEntry)
              {
                  Microsoft.Office.Interop.Outlook.ContactItem contact = address.GetContact();
-                 // A contact's address goes through GetEmailID, so an Email1Address without "/cn="
-                 // yields "".
-                 email = GetEmailID(contact.Email1Address,true);
+                 // Only an Exchange ("/cn=") form goes through GetEmailID; an SMTP address is kept.
+                 string contactEmail = contact.Email1Address ?? "";
+                 email = contactEmail.ToLower().Contains("/cn=") ? GetEmailID(contactEmail,true) : contactEmail;
              }
 
              if (address.AddressEntryUserType == Microsoft.Office.Interop.Outlook.OlAddressEntryUserType.olSmtpAddressEntry)
@@ -234,8 +234,9 @@ namespace SyraVex.Util
                  concatenatedmail = string.Join(",", emailList);
                  return concatenatedmail;
              }
-             catch
+             catch (Exception ex)
              {
+                 AppLogger.LogError("Error Occured while reading the email addresses ", ex);
                  return null;
              }
              finally
@@ -249,7 +250,7 @@ namespace SyraVex.Util
          /// <summary>
          /// Appends unquoted addresses to the caller's lists and keeps what they already hold.
          /// Entries are sorted by recipient type and deduplicated per list. An unresolved recipient
-         /// adds "" once per list. Exceptions are swallowed, so the lists can be left partly
+         /// adds "" once per list. Exceptions are logged, and the lists can be left partly
          /// filled.
          /// </summary>
          public static void GetTOCCFromEmail1(Microsoft.Office.Interop.Outlook.MailItem email, ref List<string> toEmailList, ref List<string> ccEmailList, ref List<string> bccEmailList)
@@ -283,8 +284,10 @@ namespace SyraVex.Util
                     }
                 }
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                AppLogger.LogError("Error Occured while reading the recipients ", ex);
+            }
             finally
             {
                 if (email.Recipients != null && System.Runtime.InteropServices.Marshal.IsComObject(email.Recipients))
@@ -301,8 +304,8 @@ namespace SyraVex.Util
 
          public static bool ValidateMobileNumber(string mobilenumber)
          {
-             System.Text.RegularExpressions.Regex mobileNumberValidator = new System.Text.RegularExpressions.Regex(@"^[0-9]");
-             // Accepts exactly 10 characters whose first character is a digit other than 0.
+             System.Text.RegularExpressions.Regex mobileNumberValidator = new System.Text.RegularExpressions.Regex(@"^[0-9]+$");
+             // Accepts exactly 10 digits whose first digit is not 0.
              // Example: "9876543210" passes, "0123456789" fails. Null input throws from IsMatch.
              return mobileNumberValidator.IsMatch(mobilenumber) && mobilenumber.Length == 10 && !mobilenumber.StartsWith("0");
          }
