@@ -31,7 +31,7 @@ namespace SyraVex.Tests
             Assert.Equal("\"lena.novak@northwind.example\",\"anna.berg@syravex.example\",\"paul.meier@contoso.example\",\"mia.costa@costadigital.example\"", CommonOutlookUtil.GetTOCCFromEmail(mail));
 
             List<string> to = new List<string>(), cc = new List<string>(), bcc = new List<string>();
-            CommonOutlookUtil.GetTOCCFromEmail1(Mail(4), ref to, ref cc, ref bcc);
+            CommonOutlookUtil.GetTOCCListsFromEmail(Mail(4), ref to, ref cc, ref bcc);
             Assert.Equal(new[] { "lena.novak@northwind.example" }, to);
             Assert.Empty(cc);
             Assert.Equal(new[] { "sara.lind@fabrikam.example" }, bcc);

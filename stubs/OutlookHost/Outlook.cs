@@ -75,7 +75,7 @@ namespace OutlookHost
         }
     }
 
-    public class OutlookFolder : MAPIFolder, Folders
+    public class OutlookFolder : MAPIFolder
     {
         public OutlookFolder(string name, string folderPath)
         {
@@ -86,11 +86,6 @@ namespace OutlookHost
         public string Name { get; }
 
         public string FolderPath { get; }
-
-        /// <summary>Its (empty) subfolder collection, whose Parent is this folder.</summary>
-        public Folders Folders { get { return this; } }
-
-        object Folders.Parent { get { return this; } }
 
         public override string ToString() { return Name; }
     }
@@ -154,7 +149,6 @@ namespace OutlookHost
             {
                 Recipients.Items.Add(new OutlookRecipient
                 {
-                    Name = OutlookApplication.Str(r, "name"),
                     Type = (int)OutlookApplication.Enum(r, "type", OlMailRecipientType.olTo),
                     AddressEntry = new OutlookAddressEntry((IDictionary<string, object>)r["entry"]),
                 });
@@ -172,10 +166,6 @@ namespace OutlookHost
         /// <summary>SMTP address, or the Exchange (X500) address for an Exchange sender, as in Outlook.</summary>
         public string SenderEmailAddress { get { return Sender.Address; } }
 
-        public string To { get { return Names(OlMailRecipientType.olTo); } }
-
-        public string CC { get { return Names(OlMailRecipientType.olCC); } }
-
         public OlImportance Importance { get; }
 
         public string HTMLBody { get; }
@@ -187,11 +177,6 @@ namespace OutlookHost
         Recipients MailItem.Recipients { get { return Recipients; } }
 
         Attachments MailItem.Attachments { get { return Attachments; } }
-
-        private string Names(OlMailRecipientType type)
-        {
-            return string.Join("; ", Recipients.Items.Where(r => r.Type == (int)type).Select(r => r.Name));
-        }
     }
 
     public class OutlookRecipients : Recipients
@@ -207,8 +192,6 @@ namespace OutlookHost
 
     public class OutlookRecipient : Recipient
     {
-        public string Name { get; set; }
-
         public AddressEntry AddressEntry { get; set; }
 
         /// <summary>An OlMailRecipientType: 1 To, 2 CC, 3 BCC.</summary>

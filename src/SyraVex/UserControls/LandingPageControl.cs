@@ -90,7 +90,7 @@ namespace SyraVex.UserControls
             List<string> emailTo = new List<string>();
             List<string> emailCc = new List<string>();
             List<string> emailBcc = new List<string>();
-            CommonOutlookUtil.GetTOCCFromEmail1(selectedEmail, ref emailTo, ref emailCc, ref emailBcc);
+            CommonOutlookUtil.GetTOCCListsFromEmail(selectedEmail, ref emailTo, ref emailCc, ref emailBcc);
             objActivity.userId = CommonObject.UserId;
             objActivity.assignTo = objActivity.userId;
             objActivity.isCompleted = "Y";

@@ -68,41 +68,34 @@ namespace SyraVex.Util
          /// </summary>
          public static string GetSelectedMailParentFolder(Microsoft.Office.Interop.Outlook.MailItem selObject)
         {
-            String sameDSM = "";
+            String emailType = "";
             Microsoft.Office.Interop.Outlook.Application app = selObject != null ? selObject.Application : Globals.ThisAddIn.Application;
             if (selObject != null)
             {
-                Microsoft.Office.Interop.Outlook.MailItem mail = (selObject as Microsoft.Office.Interop.Outlook.MailItem);
-                String[] recipients = (mail.To + ";" + mail.CC).Split(';');
-                 String sender = Convert.ToString(mail.Parent);
-                 Microsoft.Office.Interop.Outlook.MAPIFolder fldInbox = app.GetNamespace("MAPI").GetDefaultFolder(Microsoft.Office.Interop.Outlook.OlDefaultFolders.olFolderInbox);
-                 String foldeInbox = fldInbox.FolderPath;
-                 Microsoft.Office.Interop.Outlook.MAPIFolder folder = mail.Parent;
-                 String foldeName = folder.FolderPath;
+                 Microsoft.Office.Interop.Outlook.MAPIFolder folder = selObject.Parent;
                 // Inbox is tested first, so a path that contains both names is treated as
                 // incoming.
                 if (folder.FolderPath.Contains("Inbox"))
                 {
-                    sameDSM = "I";
+                    emailType = "I";
                 }
                 else if (folder.FolderPath.Contains("Sent Items"))
                 {
-                    sameDSM = "O";
+                    emailType = "O";
                 }
 
             }
             else
             {
-                Microsoft.Office.Interop.Outlook.MAPIFolder fldInbox = app.GetNamespace("MAPI").GetDefaultFolder(Microsoft.Office.Interop.Outlook.OlDefaultFolders.olFolderOutbox);
-                String foldeInbox = System.Convert.ToString(fldInbox.Folders.Parent);
+                Microsoft.Office.Interop.Outlook.MAPIFolder fldOutbox = app.GetNamespace("MAPI").GetDefaultFolder(Microsoft.Office.Interop.Outlook.OlDefaultFolders.olFolderOutbox);
 
-                if (fldInbox.FolderPath.Contains("Outbox"))
+                if (fldOutbox.FolderPath.Contains("Outbox"))
                 {
-                    sameDSM = "O";
+                    emailType = "O";
 
                 }
             }
-            return sameDSM;
+            return emailType;
         }
 
          /// <summary>
@@ -204,11 +197,9 @@ namespace SyraVex.Util
 
          public static string GetTOCCFromEmail(Microsoft.Office.Interop.Outlook.MailItem email)
          {
-             string parentfolder = GetSelectedMailParentFolder(email);
              List<string> emailList = new List<string>();
              string emailAddress = "";
              string tempEmailAddress = "";
-             string concatenatedmail = "";
              try
              {
                  emailAddress = CommonOutlookUtil.getSenderEmailAddress(email);
@@ -231,8 +222,7 @@ namespace SyraVex.Util
                          }
                      }
                  }
-                 concatenatedmail = string.Join(",", emailList);
-                 return concatenatedmail;
+                 return string.Join(",", emailList);
              }
              catch (Exception ex)
              {
@@ -253,33 +243,33 @@ namespace SyraVex.Util
          /// adds "" once per list. Exceptions are logged, and the lists can be left partly
          /// filled.
          /// </summary>
-         public static void GetTOCCFromEmail1(Microsoft.Office.Interop.Outlook.MailItem email, ref List<string> toEmailList, ref List<string> ccEmailList, ref List<string> bccEmailList)
+         public static void GetTOCCListsFromEmail(Microsoft.Office.Interop.Outlook.MailItem email, ref List<string> toEmailList, ref List<string> ccEmailList, ref List<string> bccEmailList)
          {
              string recemail = "";
             try
             {
                 foreach (Microsoft.Office.Interop.Outlook.Recipient recipient in email.Recipients)
                 {
-                    recemail = GetEmail(recipient.AddressEntry);
+                    recemail = GetEmail(recipient.AddressEntry) ?? "";
                     if (recipient.Type == (int)Microsoft.Office.Interop.Outlook.OlMailRecipientType.olTo)
                     {
-                        if (!toEmailList.Contains("" + recemail + ""))
+                        if (!toEmailList.Contains(recemail))
                         {
-                            toEmailList.Add("" + recemail + "");
+                            toEmailList.Add(recemail);
                         }
                     }
                     else if (recipient.Type == (int)Microsoft.Office.Interop.Outlook.OlMailRecipientType.olCC)
                     {
-                        if (!ccEmailList.Contains("" + recemail + ""))
+                        if (!ccEmailList.Contains(recemail))
                         {
-                            ccEmailList.Add("" + recemail + "");
+                            ccEmailList.Add(recemail);
                         }
                     }
                     else if (recipient.Type == (int)Microsoft.Office.Interop.Outlook.OlMailRecipientType.olBCC)
                     {
-                        if (!bccEmailList.Contains("" + recemail + ""))
+                        if (!bccEmailList.Contains(recemail))
                         {
-                            bccEmailList.Add("" + recemail + "");
+                            bccEmailList.Add(recemail);
                         }
                     }
                 }

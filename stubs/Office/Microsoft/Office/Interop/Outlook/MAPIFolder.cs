@@ -10,7 +10,6 @@ namespace Microsoft.Office.Interop.Outlook
     [ComImport, Guid("00063006-0000-0000-C000-000000000046")]
     public interface MAPIFolder
     {
-        Microsoft.Office.Interop.Outlook.Folders Folders { [DispId(0x2103)] [return: MarshalAs(UnmanagedType.Interface)] get; }
         string FolderPath { [DispId(0xfa78)] [return: MarshalAs(UnmanagedType.BStr)] get; }
     }
 }

@@ -6,8 +6,6 @@ namespace Microsoft.Office.Interop.Outlook
     public interface MailItem
     {
         Application Application { get; }
-        string To { get; }
-        string CC { get; }
         dynamic Parent { get; }
         AddressEntry Sender { get; }
         string SenderEmailAddress { get; }
