@@ -46,7 +46,7 @@ namespace SyraVex.Service
                 param.Append("\"emailId\": " + JsonString(email));
                 param.Append(",\"password\": " + JsonString(password));
                 param.Append(",\"deviceType\": \"outlook\"");
-                param = param.Append("}");
+                param.Append("}");
                 request.AddParameter("application/json", param.ToString(), ParameterType.RequestBody);
                 AppLogger.LogInfo("Sending Request : " + basePath + "/authenticateUser" + email);
                 IRestResponse response = restclient.Execute(request);
@@ -122,7 +122,7 @@ namespace SyraVex.Service
                 param.Append("\"refreshToken\": " + JsonString(CommonObject.RefreshToken));
                 param.Append(",\"userId\": \"" + CommonObject.UserId + "\"");
                 param.Append(",\"deviceType\": \"outlook\"");
-                param = param.Append("}");
+                param.Append("}");
                 AppLogger.LogInfo("Sending Request : " + basePath + "/refreshToken");
 
                 byte[] response = request.UploadData(basePath + "/refreshToken", "POST", System.Text.Encoding.Default.GetBytes(Convert.ToString(param)));
@@ -295,16 +295,14 @@ namespace SyraVex.Service
 
         public String GetAccountListByUser()
         {
-            RestClient restclient = null;
             try
             {
 
-                restclient = new RestClient(basePath + "/getAccountListByUser");
                 StringBuilder param = new StringBuilder();
                 param.Append("{");
                 param.Append("\"userId\":" + CommonObject.UserId);
                 param.Append(",\"deviceType\": \"outlook\"");
-                param = param.Append("}");
+                param.Append("}");
 
                 IRestResponse response = ExecuteRequest("getAccountListByUser", Method.POST, param.ToString());
                 String responseContent = response.Content;
@@ -343,7 +341,7 @@ namespace SyraVex.Service
         private IRestResponse ExecuteRequest(string operation, Method method, string paramString)
         {
 
-            AppLogger.LogInfo("Sending Request : " + basePath + "/" + operation + " : Request: " + paramString.ToString());
+            AppLogger.LogInfo("Sending Request : " + basePath + "/" + operation + " : Request: " + paramString);
 
             RestClient restclient = new RestClient(basePath + "/" + operation);
 
@@ -366,16 +364,12 @@ namespace SyraVex.Service
             try
             {
 
-                System.Web.Script.Serialization.JavaScriptSerializer serializer = new System.Web.Script.Serialization.JavaScriptSerializer();
-
-                RestClient restclient = new RestClient(basePath + "/logout");
-
                 param = new StringBuilder();
                 param.Append("{");
                 param.Append("\"emailId\": " + JsonString(CommonObject.EmailId));
                 param.Append(",\"refreshToken\": " + JsonString(CommonObject.RefreshToken));
                 param.Append(",\"deviceType\": \"outlook\"");
-                param = param.Append("}");
+                param.Append("}");
 
                 IRestResponse response = ExecuteRequest("logout", Method.POST, param.ToString());
 
@@ -395,11 +389,9 @@ namespace SyraVex.Service
 
         public String GetMasterData()
         {
-            RestClient restclient = null;
             try
             {
 
-                restclient = new RestClient(basePath + "/getMasterData");
                 IRestResponse response = ExecuteRequest("getMasterData", Method.GET, "");
                 String responseContent = response.Content;
 
@@ -446,7 +438,7 @@ namespace SyraVex.Service
                 AddHeader(request);
 
                 var param = "{\"userId\":" + CommonObject.UserId + ",\"searchParam\":{\"listOfEmailIds\":[" + tocc + "],\"emailUniqueID\":" + JsonString(emailUniqueId) + "}}";
-                request.AddParameter("application/json", param.ToString(), ParameterType.RequestBody);
+                request.AddParameter("application/json", param, ParameterType.RequestBody);
 
                 if (Properties.Settings.Default.lastrequest != null)
                 {
