@@ -193,18 +193,18 @@ namespace SyraVex.UserControls
                     }
                     else
                     {
-                        var jss = CommonObject.GetObjectFromJSONString<SearchEmailResponse>(resp);
-                        if (jss != null)
+                        var response = CommonObject.GetObjectFromJSONString<SearchEmailResponse>(resp);
+                        if (response != null)
                         {
-                            if (jss.Data != null)
+                            if (response.Data != null)
                             {
-                                LoadAccordions(jss.Data);
+                                LoadAccordions(response.Data);
                                 accordion.Visible = true;
                                 componentHolder.doNotify("", CommonObject.Info);
                             }
                             else
                             {
-                                componentHolder.doNotify(jss.message, CommonObject.Error);
+                                componentHolder.doNotify(response.message, CommonObject.Error);
                             }
                         }
                         else
@@ -251,14 +251,14 @@ namespace SyraVex.UserControls
                     objActivity.moduleId = ucOpportunity.OptyId;
                     OutlookAddinService service = new OutlookAddinService();
                     var resp = service.AddActivity(objActivity);
-                    var jss = CommonObject.GetObjectFromJSONString<ResponseObject<Object>>(resp);
+                    var response = CommonObject.GetObjectFromJSONString<ResponseObject<Object>>(resp);
 
                     // On success the icon turns to the "ok" image and is disabled, so the email is
                     // not logged twice against the same record; on failure it stays enabled for
                     // another try.
-                    ucOpportunity.pctAddOpportunityActivity.Image = jss.Success ? CommonObject.ResizeImage(Properties.Resources.message_ok, ucOpportunity.pctAddOpportunityActivity, true) : CommonObject.ResizeImage(Properties.Resources.message_blue, ucOpportunity.pctAddOpportunityActivity, true);
-                    ucOpportunity.pctAddOpportunityActivity.Enabled = !jss.Success;
-                    componentHolder.doNotify(jss.Message, jss.Success ? CommonObject.Info : CommonObject.Error);
+                    ucOpportunity.pctAddOpportunityActivity.Image = response.Success ? CommonObject.ResizeImage(Properties.Resources.message_ok, ucOpportunity.pctAddOpportunityActivity, true) : CommonObject.ResizeImage(Properties.Resources.message_blue, ucOpportunity.pctAddOpportunityActivity, true);
+                    ucOpportunity.pctAddOpportunityActivity.Enabled = !response.Success;
+                    componentHolder.doNotify(response.Message, response.Success ? CommonObject.Info : CommonObject.Error);
 
                 }
                 catch (Exception exc)
@@ -283,10 +283,10 @@ namespace SyraVex.UserControls
                     objActivity.moduleId = Convert.ToInt64(ucSync.contactData.basicDetails.accountId.defaultValue);
                     OutlookAddinService service = new OutlookAddinService();
                     var resp = service.AddActivity(objActivity);
-                    var jss = CommonObject.GetObjectFromJSONString<ResponseObject<object>>(resp);
-                    ucSync.addAccountAsActivityIcon.Image = jss.Success ? Properties.Resources.message_ok : Properties.Resources.message_blue;
-                    ucSync.addAccountAsActivityIcon.Enabled = !jss.Success;
-                    componentHolder.doNotify(jss.Message, jss.Success ? CommonObject.Info : CommonObject.Error);
+                    var response = CommonObject.GetObjectFromJSONString<ResponseObject<object>>(resp);
+                    ucSync.addAccountAsActivityIcon.Image = response.Success ? Properties.Resources.message_ok : Properties.Resources.message_blue;
+                    ucSync.addAccountAsActivityIcon.Enabled = !response.Success;
+                    componentHolder.doNotify(response.Message, response.Success ? CommonObject.Info : CommonObject.Error);
 
                 }
                 catch (Exception exc)
@@ -309,10 +309,10 @@ namespace SyraVex.UserControls
                     objActivity.moduleId = expander.moduleId;
                     OutlookAddinService service = new OutlookAddinService();
                     var resp = service.AddActivity(objActivity);
-                    var jss = CommonObject.GetObjectFromJSONString<ResponseObject<Object>>(resp);
-                    expander.rightPictureBox.Image = jss.Success ? Properties.Resources.message_ok : Properties.Resources.message_blue;
-                    expander.rightPictureBox.Enabled = !jss.Success;
-                    componentHolder.doNotify(jss.Message, jss.Success ? CommonObject.Info : CommonObject.Error);
+                    var response = CommonObject.GetObjectFromJSONString<ResponseObject<Object>>(resp);
+                    expander.rightPictureBox.Image = response.Success ? Properties.Resources.message_ok : Properties.Resources.message_blue;
+                    expander.rightPictureBox.Enabled = !response.Success;
+                    componentHolder.doNotify(response.Message, response.Success ? CommonObject.Info : CommonObject.Error);
 
                 }
                 catch (Exception exc)
@@ -384,7 +384,7 @@ namespace SyraVex.UserControls
         /// Header-only expander carrying the create-contact and create-lead events, with an empty
         /// white panel as its body.
         /// </summary>
-        private Expander GetCollapsibleContainer2(string HeaderText)
+        private Expander GetEmailIdCollapsibleContainer(string HeaderText)
         {
 
             Expander content = new Expander();
@@ -406,7 +406,7 @@ namespace SyraVex.UserControls
         /// type must be "Contact" or "Lead": any other value leaves innerPanel null before
         /// FillDetails is called. moduleId must be numeric for Convert.ToInt64.
         /// </summary>
-        private Expander GetCollapsibleContainer1(bool canAssociateActivity, String type, string moduleId, string HeaderText, bool ActivityExists, Object obj)
+        private Expander GetRecordCollapsibleContainer(bool canAssociateActivity, String type, string moduleId, string HeaderText, bool ActivityExists, Object obj)
         {
             Expander content = new Expander();
             content.BorderStyle = BorderStyle.None;
@@ -465,8 +465,8 @@ namespace SyraVex.UserControls
             bool isAnyAccordionLoaded = false;
             // Copies, so removing the pinned sender entries leaves the response untouched; each
             // response list must be non-null or the List constructor throws.
-            List<ContactInfoWrapper> contactList1 = new List<ContactInfoWrapper>(response.contactList);
-            List<LeadInfoWrapper> leadList1 = new List<LeadInfoWrapper>(response.leadList);
+            List<ContactInfoWrapper> contactList = new List<ContactInfoWrapper>(response.contactList);
+            List<LeadInfoWrapper> leadList = new List<LeadInfoWrapper>(response.leadList);
             List<string> remainingEmailIds = new List<string>(response.remainingEmailIds);
 
             bool hasPermission = false;
@@ -475,39 +475,39 @@ namespace SyraVex.UserControls
                 string senderEmail = CommonObject.SenderEmailId;
                 // Find returns only the first record whose email equals the sender's; other
                 // matches are listed further down.
-                var contactInfo = contactList1.Find(x => x.basicDetails.email.defaultValue == senderEmail);
+                var contactInfo = contactList.Find(x => x.basicDetails.email.defaultValue == senderEmail);
                 if (contactInfo != null)
                 {
                     // hasPermission decides whether the header offers the add-activity icon.
                     hasPermission = CommonObject.checkPermissions(contactInfo.sharingPermission, 1);
-                    expander = GetCollapsibleContainer1(hasPermission, "Contact", contactInfo.basicDetails.contactID.defaultValue, "Contact: " + contactInfo.basicDetails.firstName.defaultValue + " " + contactInfo.basicDetails.lastName.defaultValue, contactInfo.activityExistForContact, contactInfo);
+                    expander = GetRecordCollapsibleContainer(hasPermission, "Contact", contactInfo.basicDetails.contactID.defaultValue, "Contact: " + contactInfo.basicDetails.firstName.defaultValue + " " + contactInfo.basicDetails.lastName.defaultValue, contactInfo.activityExistForContact, contactInfo);
                     expanders.Add(expander);
                     // Removed so the sender's contact is not shown a second time in the loop
                     // below.
-                    contactList1.Remove(contactInfo);
+                    contactList.Remove(contactInfo);
                     isAnyAccordionLoaded = true;
                 }
             }
             if (CommonObject.LeadModuleAccess)
             {
                 string senderEmail = CommonObject.SenderEmailId;
-                var leadInfo = leadList1.Find(x => x.basicDetails.email.defaultValue == senderEmail);
+                var leadInfo = leadList.Find(x => x.basicDetails.email.defaultValue == senderEmail);
                 if (leadInfo != null)
                 {
                     hasPermission = CommonObject.checkPermissions(leadInfo.sharingPermission, 2);
-                    expander = GetCollapsibleContainer1(hasPermission, "Lead", leadInfo.basicDetails.leadID.defaultValue, "Lead: " + leadInfo.basicDetails.firstName.defaultValue + " " + leadInfo.basicDetails.lastName.defaultValue, leadInfo.activityExistForLead, leadInfo);
+                    expander = GetRecordCollapsibleContainer(hasPermission, "Lead", leadInfo.basicDetails.leadID.defaultValue, "Lead: " + leadInfo.basicDetails.firstName.defaultValue + " " + leadInfo.basicDetails.lastName.defaultValue, leadInfo.activityExistForLead, leadInfo);
                     expanders.Add(expander);
-                    leadList1.Remove(leadInfo);
+                    leadList.Remove(leadInfo);
                     isAnyAccordionLoaded = true;
                 }
             }
 
             if (CommonObject.ContactModuleAccess)
             {
-                foreach (ContactInfoWrapper data in contactList1)
+                foreach (ContactInfoWrapper data in contactList)
                 {
                     hasPermission = CommonObject.checkPermissions(data.sharingPermission, 1);
-                    expander = GetCollapsibleContainer1(hasPermission, "Contact", data.basicDetails.contactID.defaultValue, "Contact: " + data.basicDetails.firstName.defaultValue + " " + data.basicDetails.lastName.defaultValue, data.activityExistForContact, data);
+                    expander = GetRecordCollapsibleContainer(hasPermission, "Contact", data.basicDetails.contactID.defaultValue, "Contact: " + data.basicDetails.firstName.defaultValue + " " + data.basicDetails.lastName.defaultValue, data.activityExistForContact, data);
                     expanders.Add(expander);
                     isAnyAccordionLoaded = true;
                 }
@@ -516,10 +516,10 @@ namespace SyraVex.UserControls
             if (CommonObject.LeadModuleAccess)
             {
 
-                foreach (LeadInfoWrapper data in leadList1)
+                foreach (LeadInfoWrapper data in leadList)
                 {
                     hasPermission = CommonObject.checkPermissions(data.sharingPermission, 2);
-                    expander = GetCollapsibleContainer1(hasPermission, "Lead", data.basicDetails.leadID.defaultValue, "Lead: " + data.basicDetails.firstName.defaultValue + " " + data.basicDetails.lastName.defaultValue, data.activityExistForLead, data);
+                    expander = GetRecordCollapsibleContainer(hasPermission, "Lead", data.basicDetails.leadID.defaultValue, "Lead: " + data.basicDetails.firstName.defaultValue + " " + data.basicDetails.lastName.defaultValue, data.activityExistForLead, data);
                     expanders.Add(expander);
                     isAnyAccordionLoaded = true;
                 }
@@ -528,7 +528,7 @@ namespace SyraVex.UserControls
 
             foreach (string emailId in remainingEmailIds)
             {
-                expanders.Add(GetCollapsibleContainer2(emailId));
+                expanders.Add(GetEmailIdCollapsibleContainer(emailId));
                 isAnyAccordionLoaded = true;
             }
 
