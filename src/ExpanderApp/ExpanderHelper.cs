@@ -10,7 +10,7 @@ namespace ExpanderApp
 
     public static class ExpanderHelper
     {
-        public static MenuStrip setAddActivityMenuStrip(Expander expander)
+        public static MenuStrip setAddContactLeadMenuStrip(Expander expander)
         {
 
             MenuStrip mnuUserDetailsMenuStrip;
@@ -120,7 +120,7 @@ namespace ExpanderApp
             if (text.IndexOf("@") != -1)
             {
                 pictureBoxExpandCollapse.Visible = false;
-                expander.mnuUserDetailsMenuStrip = setAddActivityMenuStrip(expander);
+                expander.mnuUserDetailsMenuStrip = setAddContactLeadMenuStrip(expander);
                 panel.Controls.Add(expander.mnuUserDetailsMenuStrip);
             }
             else

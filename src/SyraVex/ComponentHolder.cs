@@ -125,7 +125,6 @@ namespace SyraVex
         /// <param name="messagetype"></param>
         public void doNotify(string text, string messagetype)
         {
-            BaseContainer baseControl = (BaseContainer)Globals.ThisAddIn.CustomTaskPanes[0].Control;
             // The cast throws unless child 1 is the LandingPageControl.
             ucHomeControl = (LandingPageControl)getBasePagePanel().Controls[1];
             if (ucHomeControl.lblMessage.InvokeRequired)
