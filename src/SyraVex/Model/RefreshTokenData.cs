@@ -1,7 +1,7 @@
 namespace SyraVex.Model
 {
     /// <summary>
-    /// Renaming these properties stops RestSharp filling them from the reply's fields.
+    /// Renaming these properties stops JavaScriptSerializer filling them from the reply's fields.
     /// </summary>
     public class RefreshTokenData
     { 
