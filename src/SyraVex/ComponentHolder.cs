@@ -22,7 +22,7 @@ namespace SyraVex
         /// <summary>
         /// Matches LoadLoginPage so that it can be marshalled to the form's thread.
         /// </summary>
-        delegate void SetOnSelectCallback(string message);
+        delegate void LoadLoginPageCallback(string message);
 
         /// <summary>
         /// This methode will be useful to show Add Contact Control
@@ -320,7 +320,7 @@ namespace SyraVex
         {
             if (Globals.ThisAddIn.form.InvokeRequired)
             {
-                SetOnSelectCallback d = new SetOnSelectCallback(LoadLoginPage);
+                LoadLoginPageCallback d = new LoadLoginPageCallback(LoadLoginPage);
                 Globals.ThisAddIn.form.Invoke(d, new object[] { message });
             }
             else
