@@ -28,7 +28,6 @@ namespace OutlookHost
             foreach (IDictionary<string, object> item in List(json, "items"))
             {
                 OutlookItem o = Str(item, "messageClass") == "IPM.Note" ? new OutlookMail(item) : new OutlookItem();
-                o.Application = app;
                 o.Parent = app.session.Folders[Str(item, "folder")];
                 o.EntryID = Str(item, "entryId");
                 o.Subject = Str(item, "subject");
@@ -125,8 +124,6 @@ namespace OutlookHost
     /// <summary>An item of a folder; one that is not a mail (e.g. IPM.Appointment) is only this.</summary>
     public class OutlookItem
     {
-        public Application Application { get; internal set; }
-
         public object Parent { get; internal set; }
 
         public string EntryID { get; internal set; }

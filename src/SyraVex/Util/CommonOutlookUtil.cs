@@ -69,7 +69,6 @@ namespace SyraVex.Util
          public static string GetSelectedMailParentFolder(Microsoft.Office.Interop.Outlook.MailItem selObject)
         {
             String emailType = "";
-            Microsoft.Office.Interop.Outlook.Application app = selObject != null ? selObject.Application : Globals.ThisAddIn.Application;
             if (selObject != null)
             {
                  Microsoft.Office.Interop.Outlook.MAPIFolder folder = selObject.Parent;
@@ -87,7 +86,7 @@ namespace SyraVex.Util
             }
             else
             {
-                Microsoft.Office.Interop.Outlook.MAPIFolder fldOutbox = app.GetNamespace("MAPI").GetDefaultFolder(Microsoft.Office.Interop.Outlook.OlDefaultFolders.olFolderOutbox);
+                Microsoft.Office.Interop.Outlook.MAPIFolder fldOutbox = Globals.ThisAddIn.Application.GetNamespace("MAPI").GetDefaultFolder(Microsoft.Office.Interop.Outlook.OlDefaultFolders.olFolderOutbox);
 
                 if (fldOutbox.FolderPath.Contains("Outbox"))
                 {

@@ -5,7 +5,6 @@ namespace Microsoft.Office.Interop.Outlook
 
     public interface MailItem
     {
-        Application Application { get; }
         dynamic Parent { get; }
         AddressEntry Sender { get; }
         string SenderEmailAddress { get; }
